@@ -66,8 +66,6 @@ public class EatBoy : MonoBehaviour {
 			GameObject.Find("HP").GetComponent<UISlider>().value = HP;
 		}
 
-		GameObject HPObj = GameObject.Find("HP");
-
 		// Setting gaming false makes the next Update reset HP to 1, so this block and its Invokes
 		// run for one frame per round end.
 		if(HP <= 0)
@@ -115,7 +113,7 @@ public class EatBoy : MonoBehaviour {
 				HP = 0;
 			}
 
-			PSeat = Instantiate(PSeatPer, other.transform.position, Quaternion.Euler(90f, 0f, 0f)) as GameObject;
+			PSeat = Instantiate(PSeatPer, other.transform.position, Quaternion.Euler(90f, 0f, 0f));
 			Destroy(PSeat,3);
 
 			Destroy(other.gameObject);
@@ -150,19 +148,19 @@ public class EatBoy : MonoBehaviour {
 		switch(i)
 		{
 		case 1:
-			GameObject z1 = Instantiate(sweet1, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f)) as GameObject;
+			Instantiate(sweet1, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f));
 			break;
 		case 2:
-			GameObject z2 = Instantiate(sweet2, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f)) as GameObject;
+			Instantiate(sweet2, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f));
 			break;
 		case 3:
-			GameObject z3 = Instantiate(sweet3, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f)) as GameObject;
+			Instantiate(sweet3, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f));
 			break;
 		case 4:
-			GameObject z4 = Instantiate(sweet4, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f)) as GameObject;
+			Instantiate(sweet4, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f));
 			break;
 		case 5:
-			GameObject z5 = Instantiate(sweet5, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f)) as GameObject;
+			Instantiate(sweet5, new Vector3(x, 5.2f, z), Quaternion.Euler(-90f, 180f, 0f));
 			break;		
 		}
 	}
@@ -187,7 +185,7 @@ public class EatBoy : MonoBehaviour {
 	
 	void ShowRealHighScore()
 	{
-		GameObject RHsp = Instantiate(highScorePS, new Vector3(14f,60f,12f), Quaternion.Euler(90f, 12f, 0f)) as GameObject;
+		GameObject RHsp = Instantiate(highScorePS, new Vector3(14f,60f,12f), Quaternion.Euler(90f, 12f, 0f));
 		Destroy(RHsp,5f);
 	}
 
