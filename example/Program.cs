@@ -44,20 +44,20 @@ public static class Program
 	public static void Main()
 	{
 		Build();
-		WriteLine($"J2 sweets {string.Join(" ", Sweets().Select(s => s.transform.position))}\nJ7 high score {high.text}");
+		WriteLine($"sweets {string.Join(" ", Sweets().Select(s => s.transform.position))}\nhigh score {high.text}");
 		Click("AudioBT");
-		WriteLine($"J1 muted {sound.mute} {music.mute}, {button.material.mainTexture.name}");
+		WriteLine($"muted {sound.mute} {music.mute}, {button.material.mainTexture.name}");
 		GUI.click = "hehe";
 		Engine.Frame();
-		WriteLine($"J8 saved {PlayerPrefs.GetInt("highscore", 0)}");
+		WriteLine($"after hehe, saved {PlayerPrefs.GetInt("highscore", 0)}");
 		Click("StartBT");
 		Engine.Run(10);
-		WriteLine($"J3 J4 gaming {boy.gaming}, HP {hp.value}, score {score.text}");
+		WriteLine($"gaming {boy.gaming}, HP {hp.value}, score {score.text}");
 		while (boy.ThisScore <= boy.HighScore) Touch(Sweets()[0]);
-		WriteLine($"J5 score {boy.ThisScore}, eated {eyes.bools["eated"]}");
+		WriteLine($"after eating, score {boy.ThisScore}, eated {eyes.bools["eated"]}");
 		boy.transform.position = new Vector3(12, 1, 20);
 		while (boy.gaming) Engine.Frame();
 		Engine.Run(1.5f);
-		WriteLine($"J6 high score {high.text}, saved {PlayerPrefs.GetInt("highscore", 0)}, player {boy.transform.position}");
+		WriteLine($"round end, high score {high.text}, saved {PlayerPrefs.GetInt("highscore", 0)}, player {boy.transform.position}");
 	}
 }

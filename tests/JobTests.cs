@@ -11,7 +11,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J1_SoundClickFlipsBothSources()
+	public void SoundClickFlipsBothSources()
 	{
 		foreach (var on in new[] { true, false })
 		{
@@ -21,7 +21,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_SweetsAreMadeInTheField()
+	public void SweetsAreMadeInTheField()
 	{
 		Assert.Equal((false, "0"), (score.enabled, high.text));
 		for (int i = 0; i < 300; i++, Touch(Sweets()[0]))
@@ -30,7 +30,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_J4_StartClickStartsARoundThatDrainsHp()
+	public void StartClickStartsARoundThatDrainsHp()
 	{
 		boy.ThisScore = 70;
 		Click("StartBT");
@@ -41,7 +41,7 @@ public class JobTests
 
 	// Another tag changes nothing; HP stays within 1.
 	[Fact]
-	public void J5_EatingASweet()
+	public void EatingASweet()
 	{
 		Click("StartBT");
 		Touch(new GameObject("rock").AddComponent<Collider>().gameObject);
@@ -52,7 +52,7 @@ public class JobTests
 
 	// Then 30 keeps the 50, with the player inside abs(x) <= 6, abs(z) <= 10.
 	[Fact]
-	public void J6_J7_RoundEndSavesABetterScoreForTheNextStart()
+	public void RoundEndSavesABetterScoreForTheNextStart()
 	{
 		foreach (var (points, where, back) in new[] { (50, new Vector3(12, 1, 20), new Vector3(0, 1.3156f, -0.058412f)), (30, new Vector3(5, 1, -9), new Vector3(5, 1, -9)) })
 		{
@@ -66,7 +66,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_HeheClickResetsTheSavedHighScore()
+	public void HeheClickResetsTheSavedHighScore()
 	{
 		GUI.click = "hehe";
 		PlayerPrefs.SetInt("highscore", 9);
