@@ -59,9 +59,10 @@ public static class Engine
 {
 	static int frame;
 	static List<(int at, Action run)> timers = new();
-	internal static void After(float delay, Action run) => timers.Add((frame + (int)(delay * 50 + .5f), run));
+	static int Frames(float seconds) => (int)(seconds * 50 + .5f);
+	internal static void After(float delay, Action run) => timers.Add((frame + Frames(delay), run));
 	public static void Reset() { GameObject.scene.Clear(); timers.Clear(); frame = 0; }
-	public static void Run(float seconds) { for (int n = (int)(seconds * 50 + .5f); n-- > 0;) Frame(); }
+	public static void Run(float seconds) { for (int n = Frames(seconds); n-- > 0;) Frame(); }
 	public static void Frame()
 	{
 		frame++;
